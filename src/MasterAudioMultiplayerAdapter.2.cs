@@ -534,7 +534,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
         }
 
         public static void StopPlaylistAfterCurrentSong(Transform actor) {
-            FireAudioOnOriginatorAndSendRPC(actor, "StopLoopingAllCurrentSongs", delegate {
+            FireAudioOnOriginatorAndSendRPC(actor, "StopPlaylistAfterCurrentSong", delegate {
                 MasterAudio.StopPlaylistAfterCurrentSong();
             }, delegate {
                 Instance.CallCmdStopPlaylistAfterCurrentSong();
@@ -542,7 +542,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
         }
 
         public static void StopPlaylistAfterCurrentSong(Transform actor, string playlistControllerName) {
-            FireAudioOnOriginatorAndSendRPC(actor, "StopLoopingCurrentSong", delegate {
+            FireAudioOnOriginatorAndSendRPC(actor, "StopPlaylistAfterCurrentSong", delegate {
                 MasterAudio.StopPlaylistAfterCurrentSong(playlistControllerName);
             }, delegate {
                 Instance.CallCmdStopPlaylistAfterCurrentSongInPlaylistControllerByName(playlistControllerName);

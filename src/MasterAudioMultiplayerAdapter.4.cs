@@ -226,7 +226,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
         [Command]
         public void CmdGlideBusByPitch(string busName, float pitchAddition, float glideTime)
         {
-            LogClientFunction(AudioRPC.CmdFadeBusToVolume.ToString());
+            LogClientFunction(AudioRPC.CmdGlideBusByPitch.ToString());
 
             if (busName == "[All]")
             {

@@ -677,5 +677,317 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 ((MasterAudioMultiplayerAdapter)obj).CmdToggleMutePlaylistControllerByName(reader.ReadString());
             }
         }
+
+        protected static void InvokeCmdCmdToggleMuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdToggleMuteAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdToggleMuteAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdPausePlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdPausePlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylist();
+            }
+        }
+
+        protected static void InvokeCmdCmdPausePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdPausePlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdPauseAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdPauseAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdPauseAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdUnpausePlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdUnpausePlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdUnpausePlaylist();
+            }
+        }
+
+        protected static void InvokeCmdCmdUnpausePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdUnpausePlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdUnpausePlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdUnpauseAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdUnpauseAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdStopPlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopPlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylist();
+            }
+        }
+
+        protected static void InvokeCmdCmdStopPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdStopAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerNextPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerNextPlaylistClip called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextPlaylistClip();
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerNextClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerNextClipInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextClipInPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerNextClipAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerNextClipAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextClipAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerRandomPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerRandomPlaylistClip called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomPlaylistClip();
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerRandomClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerRandomClipInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomClipInPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerRandomClipAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerRandomClipAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomClipAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdRestartPlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdRestartPlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdRestartPlaylist();
+            }
+        }
+
+        protected static void InvokeCmdCmdRestartPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdRestartPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdRestartPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdRestartAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdRestartAllPlaylists called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdRestartAllPlaylists();
+            }
+        }
+
+        protected static void InvokeCmdCmdStartPlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStartPlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStartPlaylist(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdStartPlaylistInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStartPlaylistInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStartPlaylistInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdStopLoopingAllCurrentSongs(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopLoopingAllCurrentSongs called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingAllCurrentSongs();
+            }
+        }
+
+        protected static void InvokeCmdCmdStopLoopingCurrentSong(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopLoopingCurrentSong called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingCurrentSong();
+            }
+        }
+
+        protected static void InvokeCmdCmdStopLoopingCurrentSongInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopLoopingCurrentSongInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingCurrentSongInPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdQueuePlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdQueuePlaylistClip called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdQueuePlaylistClip(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdQueueClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdQueueClipInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdQueueClipInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdStopPlaylistAfterCurrentSong(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopPlaylistAfterCurrentSong called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistAfterCurrentSong();
+            }
+        }
+
+        protected static void InvokeCmdCmdStopPlaylistAfterCurrentSongInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopPlaylistAfterCurrentSongInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistAfterCurrentSongInPlaylistControllerByName(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdStopAllPlaylistsAfterCurrentSongs(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdStopAllPlaylistsAfterCurrentSongs called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdStopAllPlaylistsAfterCurrentSongs();
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerPlaylistClip called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerPlaylistClip(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdTriggerClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdTriggerClipInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdTriggerClipInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdChangePlaylistByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdChangePlaylistByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistByName(reader.ReadString(), reader.ReadBoolean());
+            }
+        }
+
+        protected static void InvokeCmdCmdChangePlaylistInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdChangePlaylistInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistInPlaylistControllerByName(reader.ReadString(), reader.ReadString(), reader.ReadBoolean());
+            }
+        }
+
+        protected static void InvokeCmdCmdFadePlaylistToVolume(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdFadePlaylistToVolume called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolume((float)reader.ReadSingle(), (float)reader.ReadSingle());
+            }
+        }
+
+        protected static void InvokeCmdCmdFadePlaylistToVolumeInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdFadePlaylistToVolumeInPlaylistControllerByName called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolumeInPlaylistControllerByName(reader.ReadString(), (float)reader.ReadSingle(), (float)reader.ReadSingle());
+            }
+        }
+
+        protected static void InvokeCmdCmdFadeAllPlaylistsToVolume(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdFadeAllPlaylistsToVolume called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadeAllPlaylistsToVolume((float)reader.ReadSingle(), (float)reader.ReadSingle());
+            }
+        }
+
+        protected static void InvokeCmdCmdDeletePlaylist(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdDeletePlaylist called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdDeletePlaylist(reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdFireCustomEvent(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdFireCustomEvent called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdFireCustomEvent(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            }
+        }
+
+        protected static void InvokeCmdCmdCreateCustomEvent(NetworkBehaviour obj, NetworkReader reader) {
+            if(!NetworkServer.active) {
+                Debug.LogError((object)"Command CmdCreateCustomEvent called on client.");
+            } else {
+                ((MasterAudioMultiplayerAdapter)obj).CmdCreateCustomEvent(reader.ReadString(), (MasterAudio.CustomEventReceiveMode)reader.ReadInt32(), (float)reader.ReadSingle(), (MasterAudio.EventReceiveFilter)reader.ReadInt32(), (int)reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadBoolean());
+            }
+        }
     }
 }

@@ -56,6 +56,199 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         }
 
         /// <summary>
+        /// The payload is the view id, packed, then the transform path.
+        /// </summary>
+        public void CallCmdStopAllSoundsOfTransform(uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdStopAllSoundsOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdStopAllSoundsOfTransform(sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllSoundsOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdStopAllSoundsOfTransform");
+        }
+
+        /// <summary>
+        /// The payload is the group name, the view id, packed, then the transform path.
+        /// </summary>
+        public void CallCmdStopSoundGroupOfTransform(string sType, uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdStopSoundGroupOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdStopSoundGroupOfTransform(sType, sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdStopSoundGroupOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.Write(sType);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdStopSoundGroupOfTransform");
+        }
+
+        /// <summary>
+        /// Same layout as CallCmdStopAllSoundsOfTransform.
+        /// </summary>
+        public void CallCmdPauseAllSoundsOfTransform(uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdPauseAllSoundsOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdPauseAllSoundsOfTransform(sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdPauseAllSoundsOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdPauseAllSoundsOfTransform");
+        }
+
+        /// <summary>
+        /// Same layout as CallCmdStopSoundGroupOfTransform.
+        /// </summary>
+        public void CallCmdPauseSoundGroupOfTransform(string sType, uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdPauseSoundGroupOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdPauseSoundGroupOfTransform(sType, sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdPauseSoundGroupOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.Write(sType);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdPauseSoundGroupOfTransform");
+        }
+
+        /// <summary>
+        /// This mirrors CallCmdPauseAllSoundsOfTransform with its own constant.
+        /// </summary>
+        public void CallCmdUnpauseAllSoundsOfTransform(uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdUnpauseAllSoundsOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdUnpauseAllSoundsOfTransform(sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseAllSoundsOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdUnpauseAllSoundsOfTransform");
+        }
+
+        /// <summary>
+        /// This mirrors CallCmdPauseSoundGroupOfTransform with its own constant.
+        /// </summary>
+        public void CallCmdUnpauseSoundGroupOfTransform(string sType, uint sourceViewId, string transformPath)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdUnpauseSoundGroupOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdUnpauseSoundGroupOfTransform(sType, sourceViewId, transformPath);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseSoundGroupOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.Write(sType);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            SendCommandInternal(networkWriter, 0, "CmdUnpauseSoundGroupOfTransform");
+        }
+
+        /// <summary>
+        /// The payload is the view id, packed, the transform path, then the fade time.
+        /// </summary>
+        public void CallCmdFadeOutAllSoundsOfTransform(uint sourceViewId, string transformPath, float fadeTime)
+        {
+            if (!UnityEngine.Networking.NetworkClient.active)
+            {
+                UnityEngine.Debug.LogError("Command function CmdFadeOutAllSoundsOfTransform called on server.");
+                return;
+            }
+
+            if (isServer)
+            {
+                CmdFadeOutAllSoundsOfTransform(sourceViewId, transformPath, fadeTime);
+                return;
+            }
+
+            var networkWriter = new UnityEngine.Networking.NetworkWriter();
+            networkWriter.Write((short)0);
+            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.WritePackedUInt32((uint)kCmdCmdFadeOutAllSoundsOfTransform);
+            networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
+            networkWriter.WritePackedUInt32(sourceViewId);
+            networkWriter.Write(transformPath);
+            networkWriter.Write(fadeTime);
+            SendCommandInternal(networkWriter, 0, "CmdFadeOutAllSoundsOfTransform");
+        }
+
+        /// <summary>
         /// Payload order is group name, pitch change, then glide time, each float a fixed four
         /// bytes.
         /// </summary>

@@ -93,9 +93,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 		public static PlaySoundResult PlaySound3DAtTransform(string sType, Transform actor, float volumePercentage = 1f,
 			float? pitch = null, float delaySoundTime = 0f,
 			string variationName = null) {
-			// This passes false although it returns the full result, while the WaitUntilFinished
-			// variant passes true for the same call.
-			var result = PlaySoundAtTransform("PlaySound3DAtTransform", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
+			var result = PlaySoundAtTransform("PlaySound3DAtTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
 			return result;
 		}
 
@@ -236,7 +234,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			// NetworkIdentity, the method returns before playing anything, so this machine never
 			// hears audio the other players will not.
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "StopAllSoundsOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "StopAllSoundsOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -271,7 +269,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "StopSoundGroupOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "StopSoundGroupOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -296,7 +294,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "PauseAllSoundsOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "PauseAllSoundsOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -323,7 +321,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "PauseSoundGroupOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "PauseSoundGroupOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -346,7 +344,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "UnpauseAllSoundsOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "UnpauseAllSoundsOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -373,7 +371,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "UnpauseSoundGroupOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "UnpauseSoundGroupOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -400,7 +398,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "FadeOutAllSoundsOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "FadeOutAllSoundsOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
@@ -427,7 +425,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			var actorName = String.Empty;
 
 			if (CanSendRPCs) {
-				actorName = CheckHasRequiredComponents(actor, "FadeOutSoundGroupOfTransform", out actorNetId);
+				actorName = CheckHasRequiredComponents(actor, "FadeOutSoundGroupOfTransform", ref actorNetId);
 				if (actorNetId == null) {
 					return;
 				}
