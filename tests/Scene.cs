@@ -89,6 +89,37 @@ internal sealed class Scene : IDisposable {
         return Regex.Matches(Log, "Client will perform function '" + command + "'").Count;
     }
 
+    /// <summary>
+    /// Plays a sound of the group on the actor, on this machine only.
+    /// </summary>
+    public void PlayOn(string sType, Transform actor) {
+        MasterAudio.PlaySound3DAtTransform(sType, actor, 1f, null, 0f, null);
+    }
+
+    /// <summary>
+    /// The audio manager's whole state as text; with hideClips, only whether each playlist
+    /// controller plays a clip (for calls that pick one at random).
+    /// </summary>
+    public string State(bool hideClips = false) {
+        return string.Join("\n",
+            "mixer " + MasterAudio.MasterVolumeLevel + " " + MasterAudio.PlaylistMasterVolume + (Audio.IsMixerMuted ? " muted" : ""),
+            "sounds " + string.Join(", ", Playing),
+            "groups " + string.Join(", ", Audio.SoundGroups.Select(group => Describe(group) + " on " + group.BusName + " pool " + string.Join("/", group.Pool)
+                + (group.Ducking == null ? "" : " ducked " + group.Ducking.RiseVolumeStart + "/" + group.Ducking.DuckedVolumeCut + "/" + group.Ducking.UnduckTime))),
+            "buses " + string.Join(", ", Audio.Buses.Select(Describe)),
+            "playlists " + string.Join(", ", Audio.Playlists.Select(playlist => playlist.Name + " " + playlist.Pitch + " " + string.Join("/", playlist.SongPitches))),
+            "controllers " + string.Join(", ", Audio.PlaylistControllers.Select(controller => controller.Name + " " + (controller.Playlist == null ? "-" : controller.Playlist.Name)
+                + " " + (hideClips ? (controller.CurrentClip != null).ToString() : controller.CurrentClip) + " " + controller.Volume
+                + (controller.IsPaused ? " paused" : "") + (controller.IsMuted ? " muted" : "") + (controller.IsCurrentSongLooping ? " looping" : "")
+                + (controller.StopsAfterCurrentSong ? " stops" : "") + " queue " + string.Join("/", controller.QueuedClips))),
+            "events " + string.Join(", ", Audio.CustomEvents.Select(customEvent => customEvent.Name + " " + customEvent.ReceiveMode + " " + customEvent.DistanceThreshold
+                + " " + customEvent.ReceiveFilter + " " + customEvent.FilterModeQty + " " + customEvent.CategoryName + " " + string.Join("/", customEvent.FiredAt))));
+    }
+
+    private static string Describe(MixerChannel channel) {
+        return channel.Name + " " + channel.Volume + " " + channel.Pitch + (channel.IsMuted ? " muted" : "") + (channel.IsSoloed ? " soloed" : "");
+    }
+
     public SoundGroup Group(string name) {
         return MasterAudio.GrabGroup(name);
     }
