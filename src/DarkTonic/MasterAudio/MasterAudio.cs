@@ -316,25 +316,26 @@ namespace DarkTonic.MasterAudio {
         #endregion
 
         #region Groups
-        public static void GlideSoundGroupByPitch(string sType, float pitchAddition, float glideTime, Action completionCallback = null) {
+        /// <summary>
+        /// Runs the action on the group; an unknown group logs an error and changes nothing.
+        /// </summary>
+        private static void WithGroup(string sType, Action<SoundGroup> action) {
             var group = GrabGroup(sType);
             if (group != null) {
-                GlideByPitch(group, pitchAddition, completionCallback);
+                action(group);
             }
+        }
+
+        public static void GlideSoundGroupByPitch(string sType, float pitchAddition, float glideTime, Action completionCallback = null) {
+            WithGroup(sType, group => GlideByPitch(group, pitchAddition, completionCallback));
         }
 
         public static void FadeSoundGroupToVolume(string sType, float newVolume, float fadeTime, Action completionCallback, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                FadeToVolume(group, InGroup(sType), newVolume, completionCallback, willStopAfterFade, willResetVolumeAfterFade);
-            }
+            WithGroup(sType, group => FadeToVolume(group, InGroup(sType), newVolume, completionCallback, willStopAfterFade, willResetVolumeAfterFade));
         }
 
         public static void SetGroupVolume(string sType, float volumeLevel) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.Volume = volumeLevel;
-            }
+            WithGroup(sType, group => group.Volume = volumeLevel);
         }
 
         public static void RouteGroupToBus(string sType, string busName) {
@@ -345,51 +346,35 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void RefillSoundGroupPool(string sType) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.RefillPool();
-            }
+            WithGroup(sType, group => group.RefillPool());
         }
 
         public static void DeleteSoundGroup(string sType) {
-            var group = GrabGroup(sType);
-            if (group != null) {
+            WithGroup(sType, group => {
                 EndSounds(InGroup(sType));
                 Instance.SoundGroups.Remove(group);
-            }
+            });
         }
 
         /// <summary>
         /// shouldCheckMuteStatus: the callers pass true or leave it out; there is no derived mute
-        /// state here to bring up to date, so it changes nothing. The same holds for the group's other mute
-        /// and solo methods and for the bus's.
+        /// state here to bring up to date, so it changes nothing. The same holds for the group's
+        /// other mute and solo methods and for the bus's.
         /// </summary>
         public static void MuteGroup(string sType, bool shouldCheckMuteStatus) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.IsMuted = true;
-            }
+            WithGroup(sType, group => group.IsMuted = true);
         }
 
         public static void UnmuteGroup(string sType, bool shouldCheckMuteStatus) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.IsMuted = false;
-            }
+            WithGroup(sType, group => group.IsMuted = false);
         }
 
         public static void SoloGroup(string sType, bool shouldCheckMuteStatus) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.IsSoloed = true;
-            }
+            WithGroup(sType, group => group.IsSoloed = true);
         }
 
         public static void UnsoloGroup(string sType, bool shouldCheckMuteStatus) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.IsSoloed = false;
-            }
+            WithGroup(sType, group => group.IsSoloed = false);
         }
 
         /// <summary>
@@ -397,17 +382,11 @@ namespace DarkTonic.MasterAudio {
         /// changes nothing. The same holds for CreateBus.
         /// </summary>
         public static void AddSoundGroupToDuckList(string sType, float riseVolumeStart, float duckedVolCut, float unduckTime, bool isTemporary = false) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.Ducking = new DuckSettings { RiseVolumeStart = riseVolumeStart, DuckedVolumeCut = duckedVolCut, UnduckTime = unduckTime };
-            }
+            WithGroup(sType, group => group.Ducking = new DuckSettings { RiseVolumeStart = riseVolumeStart, DuckedVolumeCut = duckedVolCut, UnduckTime = unduckTime });
         }
 
         public static void RemoveSoundGroupFromDuckList(string sType) {
-            var group = GrabGroup(sType);
-            if (group != null) {
-                group.Ducking = null;
-            }
+            WithGroup(sType, group => group.Ducking = null);
         }
 
         private static void GlideByPitch(MixerChannel channel, float pitchAddition, Action completionCallback) {
@@ -444,6 +423,16 @@ namespace DarkTonic.MasterAudio {
             return bus;
         }
 
+        /// <summary>
+        /// Runs the action on the bus; an unknown bus logs an error and changes nothing.
+        /// </summary>
+        private static void WithBus(string busName, Action<Bus> action) {
+            var bus = FindBus(busName);
+            if (bus != null) {
+                action(bus);
+            }
+        }
+
         public static bool CreateBus(string busName, bool errorOnExisting, bool isTemporary = false) {
             if (GrabBusByName(busName) != null) {
                 if (errorOnExisting) {
@@ -461,71 +450,44 @@ namespace DarkTonic.MasterAudio {
         /// The bus's groups are left on no bus.
         /// </summary>
         public static void DeleteBusByName(string busName) {
-            var bus = FindBus(busName);
-            if (bus == null) {
-                return;
-            }
-
-            Instance.Buses.Remove(bus);
-            foreach (var group in Instance.SoundGroups.Where(group => group.BusName == busName)) {
-                group.BusName = null;
-            }
+            WithBus(busName, bus => {
+                Instance.Buses.Remove(bus);
+                foreach (var group in Instance.SoundGroups.Where(group => group.BusName == busName)) {
+                    group.BusName = null;
+                }
+            });
         }
 
         public static void ChangeBusPitch(string busName, float pitch) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.Pitch = pitch;
-            }
+            WithBus(busName, bus => bus.Pitch = pitch);
         }
 
         public static void GlideBusByPitch(string busName, float pitchAddition, float glideTime, Action completionCallback) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                GlideByPitch(bus, pitchAddition, completionCallback);
-            }
+            WithBus(busName, bus => GlideByPitch(bus, pitchAddition, completionCallback));
         }
 
         public static void FadeBusToVolume(string busName, float newVolume, float fadeTime, Action completionCallback, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                FadeToVolume(bus, OnBus(busName), newVolume, completionCallback, willStopAfterFade, willResetVolumeAfterFade);
-            }
+            WithBus(busName, bus => FadeToVolume(bus, OnBus(busName), newVolume, completionCallback, willStopAfterFade, willResetVolumeAfterFade));
         }
 
         public static void MuteBus(string busName) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.IsMuted = true;
-            }
+            WithBus(busName, bus => bus.IsMuted = true);
         }
 
         public static void UnmuteBus(string busName, bool shouldCheckMuteStatus) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.IsMuted = false;
-            }
+            WithBus(busName, bus => bus.IsMuted = false);
         }
 
         public static void ToggleMuteBus(string busName) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.IsMuted = !bus.IsMuted;
-            }
+            WithBus(busName, bus => bus.IsMuted = !bus.IsMuted);
         }
 
         public static void SoloBus(string busName) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.IsSoloed = true;
-            }
+            WithBus(busName, bus => bus.IsSoloed = true);
         }
 
         public static void UnsoloBus(string busName, bool shouldCheckMuteStatus = true) {
-            var bus = FindBus(busName);
-            if (bus != null) {
-                bus.IsSoloed = false;
-            }
+            WithBus(busName, bus => bus.IsSoloed = false);
         }
         #endregion
 
@@ -534,7 +496,7 @@ namespace DarkTonic.MasterAudio {
         /// Runs the action on the named playlist controller, or on the first one when no name is
         /// given. A controller that cannot be found logs an error and changes nothing.
         /// </summary>
-        private static void OnController(string playlistControllerName, Action<PlaylistController> action) {
+        private static void WithController(string playlistControllerName, Action<PlaylistController> action) {
             var controller = FindController(playlistControllerName);
             if (controller != null) {
                 action(controller);
@@ -566,7 +528,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void MutePlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsMuted = true);
+            WithController(playlistControllerName, controller => controller.IsMuted = true);
         }
 
         public static void MuteAllPlaylists() {
@@ -578,7 +540,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void UnmutePlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsMuted = false);
+            WithController(playlistControllerName, controller => controller.IsMuted = false);
         }
 
         public static void UnmuteAllPlaylists() {
@@ -590,7 +552,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void ToggleMutePlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsMuted = !controller.IsMuted);
+            WithController(playlistControllerName, controller => controller.IsMuted = !controller.IsMuted);
         }
 
         public static void ToggleMuteAllPlaylists() {
@@ -602,7 +564,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void PausePlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsPaused = true);
+            WithController(playlistControllerName, controller => controller.IsPaused = true);
         }
 
         public static void PauseAllPlaylists() {
@@ -614,7 +576,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void UnpausePlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsPaused = false);
+            WithController(playlistControllerName, controller => controller.IsPaused = false);
         }
 
         public static void UnpauseAllPlaylists() {
@@ -626,7 +588,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void StopPlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.Stop());
+            WithController(playlistControllerName, controller => controller.Stop());
         }
 
         public static void StopAllPlaylists() {
@@ -638,7 +600,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void TriggerNextPlaylistClip(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.Next());
+            WithController(playlistControllerName, controller => controller.Next());
         }
 
         public static void TriggerNextClipAllPlaylists() {
@@ -650,7 +612,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void TriggerRandomPlaylistClip(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.Random());
+            WithController(playlistControllerName, controller => controller.Random());
         }
 
         public static void TriggerRandomClipAllPlaylists() {
@@ -662,7 +624,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void RestartPlaylist(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.Restart());
+            WithController(playlistControllerName, controller => controller.Restart());
         }
 
         public static void RestartAllPlaylists() {
@@ -688,7 +650,7 @@ namespace DarkTonic.MasterAudio {
         public static void ChangePlaylistByName(string playlistControllerName, string playlistName, bool playFirstClip) {
             var playlist = FindPlaylist(playlistName);
             if (playlist != null) {
-                OnController(playlistControllerName, controller => controller.Change(playlist, playFirstClip));
+                WithController(playlistControllerName, controller => controller.Change(playlist, playFirstClip));
             }
         }
 
@@ -701,7 +663,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void StopLoopingCurrentSong(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.IsCurrentSongLooping = false);
+            WithController(playlistControllerName, controller => controller.IsCurrentSongLooping = false);
         }
 
         public static void StopPlaylistAfterCurrentSong() {
@@ -709,7 +671,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void StopPlaylistAfterCurrentSong(string playlistControllerName) {
-            OnController(playlistControllerName, controller => controller.StopsAfterCurrentSong = true);
+            WithController(playlistControllerName, controller => controller.StopsAfterCurrentSong = true);
         }
 
         public static void StopAllPlaylistsAfterCurrentSongs() {
@@ -721,7 +683,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void QueuePlaylistClip(string playlistControllerName, string clipName) {
-            OnController(playlistControllerName, controller => controller.QueuedClips.Add(clipName));
+            WithController(playlistControllerName, controller => controller.QueuedClips.Add(clipName));
         }
 
         /// <summary>
@@ -741,7 +703,7 @@ namespace DarkTonic.MasterAudio {
         }
 
         public static void FadePlaylistToVolume(string playlistControllerName, float targetVolume, float fadeTime) {
-            OnController(playlistControllerName, controller => controller.Volume = targetVolume);
+            WithController(playlistControllerName, controller => controller.Volume = targetVolume);
         }
 
         public static void FadeAllPlaylistsToVolume(float targetVolume, float fadeTime) {
