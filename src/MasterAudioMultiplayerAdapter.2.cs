@@ -761,11 +761,13 @@ namespace DarkTonic.MasterAudio.Multiplayer
             }
 
             // The observer count is the number of connections that see this identity. It is only
-            // used in the diagnostic message.
+            // used in the diagnostic message. Only the server keeps observers; a client logs 0.
             if (Instance.LogDiagnostics) {
                 var count = 0;
 
-                count = view.observers.Count;
+                if (view.observers != null) {
+                    count = view.observers.Count;
+                }
 
                 Debug.Log("Sending Master Audio RPC '" + functionName + "' to " + count + " players.");
             }
@@ -814,7 +816,9 @@ namespace DarkTonic.MasterAudio.Multiplayer
             if (Instance.LogDiagnostics) {
                 var count = 0;
 
-                count = view.observers.Count;
+                if (view.observers != null) {
+                    count = view.observers.Count;
+                }
 
                 Debug.Log("Sending Master Audio RPC '" + functionName + "' to " + count + " players with transformPath: " + transPath);
             }

@@ -85,12 +85,12 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             {
                 var child = int.Parse(name);
 
-                // An index past the last child stops the descent. The transform reached so far is
-                // returned, not the starting one, so the sound can still play on an ancestor.
+                // An index past the last child aborts: null is returned, so the command acts on
+                // no object rather than on an ancestor.
                 if (callerTrans.childCount - 1 < child)
                 {
                     Debug.LogWarning("Could not find child number: " + child + " of " + callerTrans.name + ". " + abortMessage);
-                    return callerTrans;
+                    return null;
                 }
 
                 callerTrans = callerTrans.GetChild(child);
@@ -116,7 +116,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         /// <summary>
         /// Resolves a network id plus child path, received by a command, to a local transform. It
-        /// returns null when the id is not known on this machine, and callers then skip the action.
+        /// returns null when the id or a child on the path is not known on this machine, and
+        /// callers then skip the action.
         /// </summary>
         private static Transform FindTransformForReplicatedAudio(uint sourceViewId, string transformPath, string functionName)
         {

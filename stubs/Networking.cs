@@ -60,14 +60,18 @@ namespace UnityEngine.Networking {
     }
 
     public class NetworkIdentity : Component {
-        public NetworkIdentity() {
-            observers = new List<NetworkConnection>();
-        }
+        private readonly List<NetworkConnection> _observers = new List<NetworkConnection>();
 
         public NetworkInstanceId netId { get; set; }
         public bool hasAuthority { get; set; }
         public bool isServer { get; set; }
-        public List<NetworkConnection> observers { get; private set; }
+
+        /// <summary>
+        /// Only the server keeps the connections that see this identity; on a client it is null.
+        /// </summary>
+        public List<NetworkConnection> observers {
+            get { return isServer ? _observers : null; }
+        }
     }
 
     public struct NetworkInstanceId {

@@ -154,7 +154,7 @@ public class NetworkTests {
     }
 
     [Fact]
-    public void APathThatDoesNotMatchWarnsAndActsOnTheDeepestChildFound() {
+    public void ANameThatDoesNotMatchOnlyWarnsButAMissingChildOrViewAborts() {
         using (var scene = new Scene()) {
             scene.Adapter.CheckClientTargetName = true;
             scene.PlayOn("Gunshot", scene.Gun);
@@ -164,13 +164,13 @@ public class NetworkTests {
             Assert.Contains("[Warning] Last child name did not match: Sword. Was: Gun.", scene.Log);
             Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused", "Gunshot/Gunshot2@Player" }, scene.Playing);
 
-            scene.Adapter.CallCmdStopAllSoundsOfTransform(2, "3");
-            Assert.Contains("[Warning] Could not find child number: 3 of Player.", scene.Log);
-            Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused" }, scene.Playing);
+            scene.Adapter.CallCmdStopAllSoundsOfTransform(2, "0,3");
+            Assert.Contains("[Warning] Could not find child number: 3 of Gun.", scene.Log);
+            Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused", "Gunshot/Gunshot2@Player" }, scene.Playing);
 
             scene.Adapter.CallCmdStopAllSoundsOfTransform(99, "0");
             Assert.Contains("[Warning] Could not find view: 99", scene.Log);
-            Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused" }, scene.Playing);
+            Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused", "Gunshot/Gunshot2@Player" }, scene.Playing);
         }
     }
 
@@ -195,6 +195,15 @@ public class NetworkTests {
                 "[Log] Performing function: 'CmdStopAllSoundsOfTransform' on Gun (Transform)",
                 "[Log] Bus 'Nope' does not exist. Will not perform audio operation for any players."
             }, scene.Log.Split('\n', StringSplitOptions.RemoveEmptyEntries));
+
+            // A client keeps no observers.
+            scene.BecomeClient();
+            MasterAudioMultiplayerAdapter.UnmuteBus(scene.Player, "SFX");
+            MasterAudioMultiplayerAdapter.FireCustomEvent("Explosion", scene.Gun);
+            Assert.Contains("[Log] Sending Master Audio RPC 'UnmuteBus' to 0 players.", scene.Log);
+            Assert.Contains("[Log] Sending Master Audio RPC 'FireCustomEvent' to 0 players with transformPath: 0", scene.Log);
+            Assert.False(scene.Bus("SFX").IsMuted);
+            Assert.NotEmpty(scene.Audio.CustomEvents.Single().FiredAt);
         }
     }
 }

@@ -138,6 +138,7 @@ internal sealed class Scene : IDisposable {
     /// </summary>
     public void BecomeClient() {
         ManagerIdentity.isServer = false;
+        PlayerIdentity.isServer = false;
     }
 
     private static NetworkIdentity AddIdentity(GameObject gameObject, uint netId) {
