@@ -144,9 +144,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // sender and receiver.
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            // 5 is the UNET message type for commands, so the server routes this message to its
+            // The UNET message type for commands, so the server routes this message to its
             // command handler rather than to another message type.
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             // The packed hash selects which command the server runs. It must be the hash for this
             // same command, or the arguments are read by a different handler.
             networkWriter.WritePackedUInt32((uint)kCmdCmdQueueClipInPlaylistControllerByName);
@@ -175,7 +175,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopPlaylistAfterCurrentSong);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdStopPlaylistAfterCurrentSong");
@@ -195,7 +195,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopPlaylistAfterCurrentSongInPlaylistControllerByName);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -216,7 +216,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllPlaylistsAfterCurrentSongs);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdStopAllPlaylistsAfterCurrentSongs");
@@ -236,7 +236,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerPlaylistClip);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(clipName);
@@ -258,7 +258,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerClipInPlaylistControllerByName);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -281,7 +281,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdChangePlaylistByName);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistName);
@@ -304,7 +304,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdChangePlaylistInPlaylistControllerByName);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -328,7 +328,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadePlaylistToVolume);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(targetVolume);
@@ -350,7 +350,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadePlaylistToVolumeInPlaylistControllerByName);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -373,7 +373,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeAllPlaylistsToVolume);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(targetVolume);
@@ -395,7 +395,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdDeletePlaylist);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistName);
@@ -417,7 +417,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFireCustomEvent);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(customEventName);
@@ -443,7 +443,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             var networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdCreateCustomEvent);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(customEventName);

@@ -34,7 +34,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                     // The two shorts are the message header. They must stay first and in this
                     // order, ahead of the command id.
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // The command id tells the server which handler decodes the rest. It must be
                     // the id paired with CmdFadeBusToVolume, or these bytes would be read as
                     // another command's arguments.
@@ -74,7 +74,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // Must be the id paired with CmdGlideBusByPitch, or the server decodes the
                     // wrong handler's arguments.
                     networkWriter.WritePackedUInt32((uint)kCmdCmdGlideBusByPitch);
@@ -103,7 +103,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdAddSoundGroupToDuckList);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // Payload order is sType, then three floats: riseVolumeStart, duckedVolCut,
@@ -132,7 +132,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdRemoveSoundGroupFromDuckList);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // The sound group name is the sole payload field after the netId.
@@ -156,7 +156,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdChangePlaylistPitch);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // Payload order is string, float, string. Because songName follows pitch,
@@ -183,7 +183,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdMutePlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdMutePlaylist");
@@ -206,7 +206,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdMutePlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -229,7 +229,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdMuteAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdMuteAllPlaylists");
@@ -251,7 +251,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // Must be the id paired with CmdUnmutePlaylist. Mute and unmute have the same
                     // empty payload, so a swapped id would still decode and do the opposite.
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnmutePlaylist);
@@ -275,7 +275,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // Mute and unmute by name share the same one-string payload, so only this id
                     // tells them apart.
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnmutePlaylistControllerByName);
@@ -300,7 +300,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnmuteAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdUnmuteAllPlaylists");
@@ -322,7 +322,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdToggleMutePlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdToggleMutePlaylist");
@@ -344,7 +344,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdToggleMutePlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -367,7 +367,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdToggleMuteAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdToggleMuteAllPlaylists");
@@ -389,7 +389,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // Pause, unpause and stop share the same empty payload, so this id alone
                     // selects the action.
                     networkWriter.WritePackedUInt32((uint)kCmdCmdPausePlaylist);
@@ -413,7 +413,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdPausePlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -436,7 +436,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdPauseAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdPauseAllPlaylists");
@@ -458,7 +458,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnpausePlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdUnpausePlaylist");
@@ -480,7 +480,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnpausePlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -503,7 +503,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdUnpauseAllPlaylists");
@@ -525,7 +525,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopPlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdStopPlaylist");
@@ -547,7 +547,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -570,7 +570,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdStopAllPlaylists");
@@ -592,7 +592,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     // The next-clip and random-clip commands share the same empty payload, so this
                     // id alone selects which one runs.
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerNextPlaylistClip);
@@ -616,7 +616,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerNextClipInPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -639,7 +639,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerNextClipAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdTriggerNextClipAllPlaylists");
@@ -661,7 +661,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerRandomPlaylistClip);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdTriggerRandomPlaylistClip");
@@ -683,7 +683,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerRandomClipInPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -706,7 +706,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdTriggerRandomClipAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdTriggerRandomClipAllPlaylists");
@@ -728,7 +728,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdRestartPlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdRestartPlaylist");
@@ -750,7 +750,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdRestartPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -773,7 +773,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdRestartAllPlaylists);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdRestartAllPlaylists");
@@ -795,7 +795,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStartPlaylist);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // The playlist name is the sole payload field after the netId.
@@ -820,7 +820,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStartPlaylistInPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // The controller name goes before the playlist name. Both are strings, so
@@ -847,7 +847,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopLoopingAllCurrentSongs);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdStopLoopingAllCurrentSongs");
@@ -869,7 +869,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopLoopingCurrentSong);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     SendCommandInternal(networkWriter, 0, "CmdStopLoopingCurrentSong");
@@ -891,7 +891,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdStopLoopingCurrentSongInPlaylistControllerByName);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     networkWriter.Write(playlistControllerName);
@@ -914,7 +914,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 else {
                     NetworkWriter networkWriter = new NetworkWriter();
                     networkWriter.Write((short)0);
-                    networkWriter.Write((short)5);
+                    networkWriter.Write(MsgType.Command);
                     networkWriter.WritePackedUInt32((uint)kCmdCmdQueuePlaylistClip);
                     networkWriter.Write(GetComponent<NetworkIdentity>().netId);
                     // The clip name is the sole payload field after the netId.

@@ -35,7 +35,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // and payload must come after it, so nothing may be written ahead of this line.
             networkWriter.Write((short)0);
             // The receiver dispatches on this type, so it has to sit directly after the size slot.
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             // The hash constant selects which command handler runs on the server. It must match
             // what the server registers for CmdFadeOutSoundGroupOfTransform and differ from every
             // other command's constant, or the wrong handler runs or none does.
@@ -74,7 +74,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllSoundsOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -101,7 +101,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopSoundGroupOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -129,7 +129,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseAllSoundsOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -156,7 +156,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseSoundGroupOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -184,7 +184,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseAllSoundsOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -211,7 +211,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseSoundGroupOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -239,7 +239,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeOutAllSoundsOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -268,7 +268,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             // This constant must stay paired with CmdGlideSoundGroupByPitch. Reusing another
             // command's constant would run that command with these bytes.
             networkWriter.WritePackedUInt32((uint)kCmdCmdGlideSoundGroupByPitch);
@@ -298,7 +298,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllOfSound);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -324,7 +324,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeOutAllOfSound);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -352,7 +352,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdRouteGroupToBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -379,7 +379,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdRefillSoundGroupPool);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -406,7 +406,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseSoundGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -433,7 +433,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseSoundGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -461,7 +461,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeSoundGroupToVolume);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -494,7 +494,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdDeleteSoundGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -520,7 +520,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdSetGroupVolume);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -547,7 +547,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdMuteGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -573,7 +573,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnmuteGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -599,7 +599,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdSoloGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -625,7 +625,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnsoloGroup);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -652,7 +652,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdSetMasterMixerVolume);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(volume);
@@ -678,7 +678,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdSetPlaylistMasterVolume);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(volume);
@@ -704,7 +704,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseMixer);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdPauseMixer");
@@ -730,7 +730,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseMixer);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdUnpauseMixer");
@@ -755,7 +755,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopMixer);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdStopMixer");
@@ -780,7 +780,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopEverything);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdStopEverything");
@@ -805,7 +805,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseEverything);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdPauseEverything");
@@ -831,7 +831,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseEverything);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdUnpauseEverything");
@@ -856,7 +856,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdMuteEverything);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdMuteEverything");
@@ -882,7 +882,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnmuteEverything);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             SendCommandInternal(networkWriter, 0, "CmdUnmuteEverything");
@@ -907,7 +907,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdChangeBusPitch);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -934,7 +934,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdMuteBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -960,7 +960,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnmuteBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -987,7 +987,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdToggleMuteBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1013,7 +1013,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1040,7 +1040,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseBusOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1070,7 +1070,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseBusOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1098,7 +1098,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopBusOfTransform);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1126,7 +1126,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdSoloBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1152,7 +1152,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnsoloBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1178,7 +1178,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1204,7 +1204,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1230,7 +1230,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdCreateBus);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
@@ -1258,7 +1258,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             var networkWriter = new UnityEngine.Networking.NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)UnityEngine.Networking.MsgType.Command);
+            networkWriter.Write(UnityEngine.Networking.MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdDeleteBusByName);
             networkWriter.Write(GetComponent<UnityEngine.Networking.NetworkIdentity>().netId);
             networkWriter.Write(busName);
