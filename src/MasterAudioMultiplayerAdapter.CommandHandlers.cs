@@ -20,10 +20,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if(!NetworkServer.active) {
                 // Nothing is sent back to the caller; the log line is the only trace that the
                 // request was rejected.
-                Debug.LogError((object)"Command CmdPlaySound called on client.");
+                Debug.LogError("Command CmdPlaySound called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPlaySound(reader.ReadString(), 
-                    (float)reader.ReadSingle(), reader.ReadBoolean(), (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadString());
+                    reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
             }
         }
 
@@ -33,10 +33,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundAtVector3(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPlaySoundAtVector3 called on client.");
+                Debug.LogError("Command CmdPlaySoundAtVector3 called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundAtVector3(reader.ReadString(), reader.ReadVector3(),
-                    (float)reader.ReadSingle(), reader.ReadBoolean(), (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadString());
+                    reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
             }
         }
 
@@ -46,10 +46,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundAtTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPlaySoundAtTransform called on client.");
+                Debug.LogError("Command CmdPlaySoundAtTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundAtTransform(reader.ReadString(), reader.ReadPackedUInt32(),
-                    reader.ReadString(), (float)reader.ReadSingle(), reader.ReadBoolean(), (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadString());
+                    reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
             }
         }
 
@@ -60,10 +60,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundFollowTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPlaySoundFollowTransform called on client.");
+                Debug.LogError("Command CmdPlaySoundFollowTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundFollowTransform(reader.ReadString(), reader.ReadPackedUInt32(),
-                    reader.ReadString(), (float)reader.ReadSingle(), reader.ReadBoolean(), (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadString());
+                    reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
             }
         }
 
@@ -72,7 +72,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopAllSoundsOfTransform called on client.");
+                Debug.LogError("Command CmdStopAllSoundsOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -84,7 +84,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopSoundGroupOfTransform called on client.");
+                Debug.LogError("Command CmdStopSoundGroupOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -95,7 +95,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPauseAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseAllSoundsOfTransform called on client.");
+                Debug.LogError("Command CmdPauseAllSoundsOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -106,7 +106,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPauseSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseSoundGroupOfTransform called on client.");
+                Debug.LogError("Command CmdPauseSoundGroupOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -117,7 +117,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnpauseAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseAllSoundsOfTransform called on client.");
+                Debug.LogError("Command CmdUnpauseAllSoundsOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -128,7 +128,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnpauseSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseSoundGroupOfTransform called on client.");
+                Debug.LogError("Command CmdUnpauseSoundGroupOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -139,10 +139,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdFadeOutAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeOutAllSoundsOfTransform called on client.");
+                Debug.LogError("Command CmdFadeOutAllSoundsOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString(),
-                    (float)reader.ReadSingle());
+                    reader.ReadSingle());
             }
         }
 
@@ -152,19 +152,19 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdFadeOutSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeOutSoundGroupOfTransform called on client.");
+                Debug.LogError("Command CmdFadeOutSoundGroupOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(),
-                    reader.ReadString(), (float)reader.ReadSingle());
+                    reader.ReadString(), reader.ReadSingle());
             }
         }
 
         protected static void InvokeCmdCmdGlideSoundGroupByPitch(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdGlideSoundGroupByPitch called on client.");
+                Debug.LogError("Command CmdGlideSoundGroupByPitch called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdGlideSoundGroupByPitch(reader.ReadString(), 
-                    (float)reader.ReadSingle(), (float)reader.ReadSingle());
+                    reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
@@ -173,7 +173,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopAllOfSound(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopAllOfSound called on client.");
+                Debug.LogError("Command CmdStopAllOfSound called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopAllOfSound(reader.ReadString());
             }
@@ -184,9 +184,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdFadeOutAllOfSound(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeOutAllOfSound called on client.");
+                Debug.LogError("Command CmdFadeOutAllOfSound called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutAllOfSound(reader.ReadString(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutAllOfSound(reader.ReadString(), reader.ReadSingle());
             }
         }
 
@@ -195,7 +195,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdRouteGroupToBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRouteGroupToBus called on client.");
+                Debug.LogError("Command CmdRouteGroupToBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRouteGroupToBus(reader.ReadString(), reader.ReadString());
             }
@@ -206,7 +206,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdRefillSoundGroupPool(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRefillSoundGroupPool called on client.");
+                Debug.LogError("Command CmdRefillSoundGroupPool called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRefillSoundGroupPool(reader.ReadString());
             }
@@ -214,7 +214,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPauseSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseSoundGroup called on client.");
+                Debug.LogError("Command CmdPauseSoundGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseSoundGroup(reader.ReadString());
             }
@@ -222,7 +222,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnpauseSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseSoundGroup called on client.");
+                Debug.LogError("Command CmdUnpauseSoundGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseSoundGroup(reader.ReadString());
             }
@@ -233,10 +233,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdFadeSoundGroupToVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeSoundGroupToVolume called on client.");
+                Debug.LogError("Command CmdFadeSoundGroupToVolume called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdFadeSoundGroupToVolume(reader.ReadString(), 
-                    (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
+                    reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
             }
         }
 
@@ -246,7 +246,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdDeleteSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdDeleteSoundGroup called on client.");
+                Debug.LogError("Command CmdDeleteSoundGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdDeleteSoundGroup(reader.ReadString());
             }
@@ -257,15 +257,15 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdSetGroupVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdSetGroupVolume called on client.");
+                Debug.LogError("Command CmdSetGroupVolume called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdSetGroupVolume(reader.ReadString(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdSetGroupVolume(reader.ReadString(), reader.ReadSingle());
             }
         }
 
         protected static void InvokeCmdCmdMuteGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMuteGroup called on client.");
+                Debug.LogError("Command CmdMuteGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMuteGroup(reader.ReadString());
             }
@@ -273,7 +273,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnmuteGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmuteGroup called on client.");
+                Debug.LogError("Command CmdUnmuteGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteGroup(reader.ReadString());
             }
@@ -281,7 +281,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdSoloGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdSoloGroup called on client.");
+                Debug.LogError("Command CmdSoloGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdSoloGroup(reader.ReadString());
             }
@@ -289,7 +289,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnsoloGroup(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnsoloGroup called on client.");
+                Debug.LogError("Command CmdUnsoloGroup called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnsoloGroup(reader.ReadString());
             }
@@ -300,9 +300,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdSetMasterMixerVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdSetMasterMixerVolume called on client.");
+                Debug.LogError("Command CmdSetMasterMixerVolume called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdSetMasterMixerVolume((float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdSetMasterMixerVolume(reader.ReadSingle());
             }
         }
 
@@ -311,9 +311,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdSetPlaylistMasterVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdSetPlaylistMasterVolume called on client.");
+                Debug.LogError("Command CmdSetPlaylistMasterVolume called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdSetPlaylistMasterVolume((float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdSetPlaylistMasterVolume(reader.ReadSingle());
             }
         }
 
@@ -323,7 +323,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPauseMixer(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseMixer called on client.");
+                Debug.LogError("Command CmdPauseMixer called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseMixer();
             }
@@ -334,7 +334,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnpauseMixer(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseMixer called on client.");
+                Debug.LogError("Command CmdUnpauseMixer called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseMixer();
             }
@@ -345,7 +345,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopMixer(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopMixer called on client.");
+                Debug.LogError("Command CmdStopMixer called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopMixer();
             }
@@ -356,7 +356,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopEverything(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopEverything called on client.");
+                Debug.LogError("Command CmdStopEverything called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopEverything();
             }
@@ -364,7 +364,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPauseEverything(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseEverything called on client.");
+                Debug.LogError("Command CmdPauseEverything called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseEverything();
             }
@@ -375,7 +375,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnpauseEverything(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseEverything called on client.");
+                Debug.LogError("Command CmdUnpauseEverything called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseEverything();
             }
@@ -386,7 +386,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdMuteEverything(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMuteEverything called on client.");
+                Debug.LogError("Command CmdMuteEverything called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMuteEverything();
             }
@@ -397,7 +397,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnmuteEverything(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmuteEverything called on client.");
+                Debug.LogError("Command CmdUnmuteEverything called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteEverything();
             }
@@ -408,9 +408,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdChangeBusPitch(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdChangeBusPitch called on client.");
+                Debug.LogError("Command CmdChangeBusPitch called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdChangeBusPitch(reader.ReadString(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdChangeBusPitch(reader.ReadString(), reader.ReadSingle());
             }
         }
 
@@ -419,7 +419,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdMuteBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMuteBus called on client.");
+                Debug.LogError("Command CmdMuteBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMuteBus(reader.ReadString());
             }
@@ -427,7 +427,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnmuteBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmuteBus called on client.");
+                Debug.LogError("Command CmdUnmuteBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteBus(reader.ReadString());
             }
@@ -438,7 +438,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdToggleMuteBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdToggleMuteBus called on client.");
+                Debug.LogError("Command CmdToggleMuteBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdToggleMuteBus(reader.ReadString());
             }
@@ -446,7 +446,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPauseBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseBus called on client.");
+                Debug.LogError("Command CmdPauseBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseBus(reader.ReadString());
             }
@@ -458,7 +458,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdPauseBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseBusOfTransform called on client.");
+                Debug.LogError("Command CmdPauseBusOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -469,7 +469,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdUnpauseBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseBusOfTransform called on client.");
+                Debug.LogError("Command CmdUnpauseBusOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -480,7 +480,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdStopBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopBusOfTransform called on client.");
+                Debug.LogError("Command CmdStopBusOfTransform called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -488,7 +488,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdSoloBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdSoloBus called on client.");
+                Debug.LogError("Command CmdSoloBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdSoloBus(reader.ReadString());
             }
@@ -496,7 +496,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnsoloBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnsoloBus called on client.");
+                Debug.LogError("Command CmdUnsoloBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnsoloBus(reader.ReadString());
             }
@@ -504,7 +504,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopBus called on client.");
+                Debug.LogError("Command CmdStopBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopBus(reader.ReadString());
             }
@@ -512,7 +512,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnpauseBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseBus called on client.");
+                Debug.LogError("Command CmdUnpauseBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseBus(reader.ReadString());
             }
@@ -523,7 +523,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdCreateBus(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdCreateBus called on client.");
+                Debug.LogError("Command CmdCreateBus called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdCreateBus(reader.ReadString(), reader.ReadBoolean());
             }
@@ -531,7 +531,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdDeleteBusByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdDeleteBusByName called on client.");
+                Debug.LogError("Command CmdDeleteBusByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdDeleteBusByName(reader.ReadString());
             }
@@ -543,10 +543,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdFadeBusToVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeBusToVolume called on client.");
+                Debug.LogError("Command CmdFadeBusToVolume called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdFadeBusToVolume(reader.ReadString(), 
-                    (float)reader.ReadSingle(), (float)reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
+                    reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
             }
         }
 
@@ -555,10 +555,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdGlideBusByPitch(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdGlideBusByPitch called on client.");
+                Debug.LogError("Command CmdGlideBusByPitch called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdGlideBusByPitch(reader.ReadString(),
-                    (float)reader.ReadSingle(), (float)reader.ReadSingle());
+                    reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
@@ -568,10 +568,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdAddSoundGroupToDuckList(NetworkBehaviour obj, NetworkReader reader) {
             if (!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdAddSoundGroupToDuckList called on client.");
+                Debug.LogError("Command CmdAddSoundGroupToDuckList called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdAddSoundGroupToDuckList(reader.ReadString(),
-                    (float)reader.ReadSingle(), (float)reader.ReadSingle(), (float)reader.ReadSingle());
+                    reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
@@ -581,7 +581,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdRemoveSoundGroupFromDuckList(NetworkBehaviour obj, NetworkReader reader) {
             if (!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRemoveSoundGroupFromDuckList called on client.");
+                Debug.LogError("Command CmdRemoveSoundGroupFromDuckList called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRemoveSoundGroupFromDuckList(reader.ReadString());
             }
@@ -593,9 +593,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdChangePlaylistPitch(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdChangePlaylistPitch called on client.");
+                Debug.LogError("Command CmdChangePlaylistPitch called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistPitch(reader.ReadString(), (float)reader.ReadSingle(), reader.ReadString());
+                ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistPitch(reader.ReadString(), reader.ReadSingle(), reader.ReadString());
             }
         }
 
@@ -605,7 +605,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdMutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMutePlaylist called on client.");
+                Debug.LogError("Command CmdMutePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMutePlaylist();
             }
@@ -616,7 +616,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdMutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMutePlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdMutePlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMutePlaylistControllerByName(reader.ReadString());
             }
@@ -624,7 +624,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdMuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdMuteAllPlaylists called on client.");
+                Debug.LogError("Command CmdMuteAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdMuteAllPlaylists();
             }
@@ -632,7 +632,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnmutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmutePlaylist called on client.");
+                Debug.LogError("Command CmdUnmutePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmutePlaylist();
             }
@@ -640,7 +640,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnmutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmutePlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdUnmutePlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmutePlaylistControllerByName(reader.ReadString());
             }
@@ -648,7 +648,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnmuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnmuteAllPlaylists called on client.");
+                Debug.LogError("Command CmdUnmuteAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteAllPlaylists();
             }
@@ -660,7 +660,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdToggleMutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdToggleMutePlaylist called on client.");
+                Debug.LogError("Command CmdToggleMutePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdToggleMutePlaylist();
             }
@@ -672,7 +672,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// </summary>
         protected static void InvokeCmdCmdToggleMutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdToggleMutePlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdToggleMutePlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdToggleMutePlaylistControllerByName(reader.ReadString());
             }
@@ -680,7 +680,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdToggleMuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdToggleMuteAllPlaylists called on client.");
+                Debug.LogError("Command CmdToggleMuteAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdToggleMuteAllPlaylists();
             }
@@ -688,7 +688,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPausePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPausePlaylist called on client.");
+                Debug.LogError("Command CmdPausePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylist();
             }
@@ -696,7 +696,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPausePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPausePlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdPausePlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylistControllerByName(reader.ReadString());
             }
@@ -704,7 +704,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdPauseAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdPauseAllPlaylists called on client.");
+                Debug.LogError("Command CmdPauseAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdPauseAllPlaylists();
             }
@@ -712,7 +712,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnpausePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpausePlaylist called on client.");
+                Debug.LogError("Command CmdUnpausePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpausePlaylist();
             }
@@ -720,7 +720,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnpausePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpausePlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdUnpausePlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpausePlaylistControllerByName(reader.ReadString());
             }
@@ -728,7 +728,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdUnpauseAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdUnpauseAllPlaylists called on client.");
+                Debug.LogError("Command CmdUnpauseAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseAllPlaylists();
             }
@@ -736,7 +736,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopPlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopPlaylist called on client.");
+                Debug.LogError("Command CmdStopPlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylist();
             }
@@ -744,7 +744,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdStopPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistControllerByName(reader.ReadString());
             }
@@ -752,7 +752,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopAllPlaylists called on client.");
+                Debug.LogError("Command CmdStopAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopAllPlaylists();
             }
@@ -760,7 +760,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerNextPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerNextPlaylistClip called on client.");
+                Debug.LogError("Command CmdTriggerNextPlaylistClip called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextPlaylistClip();
             }
@@ -768,7 +768,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerNextClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerNextClipInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdTriggerNextClipInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextClipInPlaylistControllerByName(reader.ReadString());
             }
@@ -776,7 +776,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerNextClipAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerNextClipAllPlaylists called on client.");
+                Debug.LogError("Command CmdTriggerNextClipAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerNextClipAllPlaylists();
             }
@@ -784,7 +784,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerRandomPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerRandomPlaylistClip called on client.");
+                Debug.LogError("Command CmdTriggerRandomPlaylistClip called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomPlaylistClip();
             }
@@ -792,7 +792,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerRandomClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerRandomClipInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdTriggerRandomClipInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomClipInPlaylistControllerByName(reader.ReadString());
             }
@@ -800,7 +800,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerRandomClipAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerRandomClipAllPlaylists called on client.");
+                Debug.LogError("Command CmdTriggerRandomClipAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerRandomClipAllPlaylists();
             }
@@ -808,7 +808,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdRestartPlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRestartPlaylist called on client.");
+                Debug.LogError("Command CmdRestartPlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRestartPlaylist();
             }
@@ -816,7 +816,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdRestartPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRestartPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdRestartPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRestartPlaylistControllerByName(reader.ReadString());
             }
@@ -824,7 +824,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdRestartAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdRestartAllPlaylists called on client.");
+                Debug.LogError("Command CmdRestartAllPlaylists called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdRestartAllPlaylists();
             }
@@ -832,7 +832,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStartPlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStartPlaylist called on client.");
+                Debug.LogError("Command CmdStartPlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStartPlaylist(reader.ReadString());
             }
@@ -840,7 +840,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStartPlaylistInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStartPlaylistInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdStartPlaylistInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStartPlaylistInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
             }
@@ -848,7 +848,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopLoopingAllCurrentSongs(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopLoopingAllCurrentSongs called on client.");
+                Debug.LogError("Command CmdStopLoopingAllCurrentSongs called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingAllCurrentSongs();
             }
@@ -856,7 +856,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopLoopingCurrentSong(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopLoopingCurrentSong called on client.");
+                Debug.LogError("Command CmdStopLoopingCurrentSong called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingCurrentSong();
             }
@@ -864,7 +864,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopLoopingCurrentSongInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopLoopingCurrentSongInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdStopLoopingCurrentSongInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopLoopingCurrentSongInPlaylistControllerByName(reader.ReadString());
             }
@@ -872,7 +872,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdQueuePlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdQueuePlaylistClip called on client.");
+                Debug.LogError("Command CmdQueuePlaylistClip called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdQueuePlaylistClip(reader.ReadString());
             }
@@ -880,7 +880,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdQueueClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdQueueClipInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdQueueClipInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdQueueClipInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
             }
@@ -888,7 +888,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopPlaylistAfterCurrentSong(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopPlaylistAfterCurrentSong called on client.");
+                Debug.LogError("Command CmdStopPlaylistAfterCurrentSong called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistAfterCurrentSong();
             }
@@ -896,7 +896,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopPlaylistAfterCurrentSongInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopPlaylistAfterCurrentSongInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdStopPlaylistAfterCurrentSongInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopPlaylistAfterCurrentSongInPlaylistControllerByName(reader.ReadString());
             }
@@ -904,7 +904,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdStopAllPlaylistsAfterCurrentSongs(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdStopAllPlaylistsAfterCurrentSongs called on client.");
+                Debug.LogError("Command CmdStopAllPlaylistsAfterCurrentSongs called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdStopAllPlaylistsAfterCurrentSongs();
             }
@@ -912,7 +912,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerPlaylistClip(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerPlaylistClip called on client.");
+                Debug.LogError("Command CmdTriggerPlaylistClip called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerPlaylistClip(reader.ReadString());
             }
@@ -920,7 +920,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdTriggerClipInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdTriggerClipInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdTriggerClipInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdTriggerClipInPlaylistControllerByName(reader.ReadString(), reader.ReadString());
             }
@@ -928,7 +928,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdChangePlaylistByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdChangePlaylistByName called on client.");
+                Debug.LogError("Command CmdChangePlaylistByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistByName(reader.ReadString(), reader.ReadBoolean());
             }
@@ -936,7 +936,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdChangePlaylistInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdChangePlaylistInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdChangePlaylistInPlaylistControllerByName called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistInPlaylistControllerByName(reader.ReadString(), reader.ReadString(), reader.ReadBoolean());
             }
@@ -944,31 +944,31 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdFadePlaylistToVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadePlaylistToVolume called on client.");
+                Debug.LogError("Command CmdFadePlaylistToVolume called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolume((float)reader.ReadSingle(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolume(reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
         protected static void InvokeCmdCmdFadePlaylistToVolumeInPlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadePlaylistToVolumeInPlaylistControllerByName called on client.");
+                Debug.LogError("Command CmdFadePlaylistToVolumeInPlaylistControllerByName called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolumeInPlaylistControllerByName(reader.ReadString(), (float)reader.ReadSingle(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadePlaylistToVolumeInPlaylistControllerByName(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
         protected static void InvokeCmdCmdFadeAllPlaylistsToVolume(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFadeAllPlaylistsToVolume called on client.");
+                Debug.LogError("Command CmdFadeAllPlaylistsToVolume called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdFadeAllPlaylistsToVolume((float)reader.ReadSingle(), (float)reader.ReadSingle());
+                ((MasterAudioMultiplayerAdapter)obj).CmdFadeAllPlaylistsToVolume(reader.ReadSingle(), reader.ReadSingle());
             }
         }
 
         protected static void InvokeCmdCmdDeletePlaylist(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdDeletePlaylist called on client.");
+                Debug.LogError("Command CmdDeletePlaylist called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdDeletePlaylist(reader.ReadString());
             }
@@ -976,7 +976,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdFireCustomEvent(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdFireCustomEvent called on client.");
+                Debug.LogError("Command CmdFireCustomEvent called on client.");
             } else {
                 ((MasterAudioMultiplayerAdapter)obj).CmdFireCustomEvent(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
             }
@@ -984,9 +984,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         protected static void InvokeCmdCmdCreateCustomEvent(NetworkBehaviour obj, NetworkReader reader) {
             if(!NetworkServer.active) {
-                Debug.LogError((object)"Command CmdCreateCustomEvent called on client.");
+                Debug.LogError("Command CmdCreateCustomEvent called on client.");
             } else {
-                ((MasterAudioMultiplayerAdapter)obj).CmdCreateCustomEvent(reader.ReadString(), (MasterAudio.CustomEventReceiveMode)reader.ReadInt32(), (float)reader.ReadSingle(), (MasterAudio.EventReceiveFilter)reader.ReadInt32(), (int)reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadBoolean());
+                ((MasterAudioMultiplayerAdapter)obj).CmdCreateCustomEvent(reader.ReadString(), (MasterAudio.CustomEventReceiveMode)reader.ReadInt32(), reader.ReadSingle(), (MasterAudio.EventReceiveFilter)reader.ReadInt32(), (int)reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadBoolean());
             }
         }
     }
