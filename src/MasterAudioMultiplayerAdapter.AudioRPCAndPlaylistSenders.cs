@@ -465,8 +465,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// through commands.
         /// </summary>
         public override bool OnSerialize(NetworkWriter writer, bool forceAll) {
-            var flag = default(bool);
-            return flag;
+            return false;
         }
 
         /// <summary>

@@ -824,7 +824,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
             }
 
             // Turns the StringBuilder into a plain string for sending.
-            return "" + transPath;
+            return transPath.ToString();
         }
 
         /// <summary>

@@ -46,8 +46,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			string variationName = null) {
 			// The method name passed in is used to label log messages. The second argument chooses
 			// between returning a full result and fire-and-forget.
-			var result = PlaySound("PlaySound", true, actor, sType, volumePercentage, pitch, delaySoundTime, variationName);
-			return result;
+			return PlaySound("PlaySound", true, actor, sType, volumePercentage, pitch, delaySoundTime, variationName);
 		}
 
 		public static bool PlaySoundAndForget(Transform actor, string sType, float volumePercentage = 1f,
@@ -55,8 +54,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			string variationName = null) {
 			// Any failure or a null result collapses to false, so callers cannot tell a missing
 			// group from a skipped play.
-			var result = MasterAudio.PSRAsSuccessBool(PlaySound("PlaySoundAndForget", false, actor, sType, volumePercentage, pitch, delaySoundTime, variationName));
-			return result;
+			return MasterAudio.PSRAsSuccessBool(PlaySound("PlaySoundAndForget", false, actor, sType, volumePercentage, pitch, delaySoundTime, variationName));
 		}
 
 		public static PlaySoundResult PlaySound3DAtVector3(Transform actor, string sType, float volumePercentage = 1f,
@@ -70,10 +68,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			// Only the position at call time is used, so the sound does not follow later movement
 			// of the actor.
-			var result = PlaySound3DAtVector3("PlaySound3DAtVector3", true, actor, sType, actor.position, volumePercentage,
+			return PlaySound3DAtVector3("PlaySound3DAtVector3", true, actor, sType, actor.position, volumePercentage,
 				pitch, delaySoundTime, variationName);
-
-			return result;
 		}
 
 		public static bool PlaySound3DAtVector3AndForget(Transform actor, string sType, float volumePercentage = 1f,
@@ -84,38 +80,32 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 				return false;
 			}
 
-			var result = MasterAudio.PSRAsSuccessBool(PlaySound3DAtVector3("PlaySound3DAtVector3AndForget", false, actor, sType, actor.position, volumePercentage,
+			return MasterAudio.PSRAsSuccessBool(PlaySound3DAtVector3("PlaySound3DAtVector3AndForget", false, actor, sType, actor.position, volumePercentage,
 				pitch, delaySoundTime, variationName));
-
-			return result;
 		}
 
 		public static PlaySoundResult PlaySound3DAtTransform(string sType, Transform actor, float volumePercentage = 1f,
 			float? pitch = null, float delaySoundTime = 0f,
 			string variationName = null) {
-			var result = PlaySoundAtTransform("PlaySound3DAtTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
-			return result;
+			return PlaySoundAtTransform("PlaySound3DAtTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
 		}
 
 		public static bool PlaySound3DAtTransformAndForget(string sType, Transform actor, float volumePercentage = 1f,
 			float? pitch = null, float delaySoundTime = 0f,
 			string variationName = null) {
-			var result = MasterAudio.PSRAsSuccessBool(PlaySoundAtTransform("PlaySound3DAtTransformAndForget", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName));
-			return result;
+			return MasterAudio.PSRAsSuccessBool(PlaySoundAtTransform("PlaySound3DAtTransformAndForget", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName));
 		}
 
 		public static PlaySoundResult PlaySound3DFollowTransform(string sType, Transform actor, float volumePercentage = 1f,
 			float? pitch = null, float delaySoundTime = 0f,
 			string variationName = null) {
-			var result = PlaySound3DFollowTransform("PlaySound3DFollowTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
-			return result;
+			return PlaySound3DFollowTransform("PlaySound3DFollowTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
 		}
 
 		public static bool PlaySound3DFollowTransformAndForget(string sType, Transform actor, float volumePercentage = 1f,
 			float? pitch = null, float delaySoundTime = 0f,
 			string variationName = null) {
-			var result = MasterAudio.PSRAsSuccessBool(PlaySound3DFollowTransform("PlaySound3DFollowTransformAndForget", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName));
-			return result;
+			return MasterAudio.PSRAsSuccessBool(PlaySound3DFollowTransform("PlaySound3DFollowTransformAndForget", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName));
 		}
 
 		// ReSharper disable once MemberCanBePrivate.Global
