@@ -5,7 +5,7 @@ using DarkTonic.MasterAudio;
 using DarkTonic.MasterAudio.Multiplayer;
 using UnityEngine;
 using UnityEngine.Networking;
-using MAEvents = DarkTonic.MasterAudio.MasterAudio.CustomEventReceiveMode;
+using MAEventReceiveMode = DarkTonic.MasterAudio.MasterAudio.CustomEventReceiveMode;
 using MAReceiveFilter = DarkTonic.MasterAudio.MasterAudio.EventReceiveFilter;
 
 #pragma warning disable 414
@@ -699,7 +699,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
         /// Receive mode, filter and category are all passed unchanged to the remote command, so
         /// every machine registers the same event settings.
         /// </summary>
-        public static void CreateCustomEvent(Transform actor, string customEventName, MAEvents eventReceiveMode, float distanceThreshold, MAReceiveFilter receiveFilter, int filterModeQty, string categoryName = "", bool errorOnDuplicate = true) {
+        public static void CreateCustomEvent(Transform actor, string customEventName, MAEventReceiveMode eventReceiveMode, float distanceThreshold, MAReceiveFilter receiveFilter, int filterModeQty, string categoryName = "", bool errorOnDuplicate = true) {
 
             FireAudioOnOriginatorAndSendRPC(actor, "CreateCustomEvent", delegate {
                 MasterAudio.CreateCustomEvent(customEventName, eventReceiveMode, distanceThreshold, receiveFilter, filterModeQty, categoryName, errorOnDuplicate);

@@ -23,7 +23,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 }
                 // Insert at the front because the walk goes upward. The receiving side replays the
                 // indexes from the identity object downward, so the order must stay root-first.
-                transformPath.Insert(0, current.GetSiblingIndex() + ",");
+                transformPath.Insert(0, current.GetSiblingIndex() + IndexSeparator.ToString());
                 current = current.parent;
                 nView = current.GetComponent<NetworkIdentity>();
             }
@@ -46,7 +46,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // Only a short tail of the name is sent. For example, "Enemy Soldier (1)" becomes
             // "ldier". See GetEndOfNameWithoutParen.
             var actorName = GetEndOfNameWithoutParen(trans.name);
-            transformPath.Append("~" + actorName);
+            transformPath.Append(NameSeparator + actorName);
 
             return nView;
         }
@@ -66,7 +66,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // Anything after the first '~' is the expected name tail. If there is no '~',
             // targetName stays null. With name checking on, the comparison below then reports a
             // mismatch.
-            var parts = transformPathAndName.Split('~');
+            var parts = transformPathAndName.Split(NameSeparator);
 
             string targetName = null;
 
@@ -79,11 +79,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // RemoveEmptyEntries lets a path such as "~ldier", which has no indexes, descend zero
             // levels. Each remaining entry must be an integer, or int.Parse throws.
-            var names = fullPath.Trim().Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+            var indexes = fullPath.Trim().Split(new[] { IndexSeparator }, System.StringSplitOptions.RemoveEmptyEntries);
 
-            foreach (var name in names)
+            foreach (var index in indexes)
             {
-                var child = int.Parse(name);
+                var child = int.Parse(index);
 
                 // An index past the last child aborts: null is returned, so the command acts on
                 // no object rather than on an ancestor.
@@ -205,9 +205,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 actorName = actorName.Substring(0, pos).Trim();
             }
 
-            if (actorName.Length > 5)
+            if (actorName.Length > LastXCharsOfNameToMatch)
             {
-                actorName = actorName.Substring(actorName.Length - 5);
+                actorName = actorName.Substring(actorName.Length - LastXCharsOfNameToMatch);
             }
 
             return actorName;
@@ -255,16 +255,16 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             return false;
         }
 
-        private static bool DoesBusExist(string sType)
+        private static bool DoesBusExist(string busName)
         {
-            if (MasterAudio.GrabBusByName(sType) != null)
+            if (MasterAudio.GrabBusByName(busName) != null)
             {
                 return true;
             }
 
             if (Instance.LogDiagnostics)
             {
-                Debug.Log("Bus '" + sType + "' does not exist. Will not perform audio operation for any players.");
+                Debug.Log("Bus '" + busName + "' does not exist. Will not perform audio operation for any players.");
             }
 
             return false;
