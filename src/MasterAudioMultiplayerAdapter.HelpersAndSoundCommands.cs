@@ -153,7 +153,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // interrupted.
             trans = FindTransformFromPath(transformPath, trans, "Aborting performing function: '" + functionName + "' on client.");
 
-            if (Instance.LogDiagnostics)
+            // After an abort there is no object, so nothing is performed and nothing more is logged.
+            if (Instance.LogDiagnostics && trans != null)
             {
                 Debug.Log("Performing function: '" + functionName + "' on " + trans);
             }

@@ -166,6 +166,7 @@ public class NetworkTests {
 
             scene.Adapter.CallCmdStopAllSoundsOfTransform(2, "0,3");
             Assert.Contains("[Warning] Could not find child number: 3 of Gun.", scene.Log);
+            Assert.DoesNotContain("Performing function: 'CmdStopAllSoundsOfTransform'", scene.Log);
             Assert.Equal(new[] { "Gunshot/Gunshot1@Gun paused", "Gunshot/Gunshot2@Player" }, scene.Playing);
 
             scene.Adapter.CallCmdStopAllSoundsOfTransform(99, "0");
